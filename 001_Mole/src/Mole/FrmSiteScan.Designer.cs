@@ -261,6 +261,7 @@ namespace Mole
             // 
             // dataGridView1
             // 
+            this.dataGridView1.AllowUserToAddRows = false;
             this.dataGridView1.AllowUserToDeleteRows = false;
             this.dataGridView1.AllowUserToOrderColumns = true;
             resources.ApplyResources(this.dataGridView1, "dataGridView1");
