@@ -43,5 +43,21 @@ namespace Mole.Tests
                 Directory.Delete(Path.Combine(Application.StartupPath, project), true);
             }
         }
+
+        [Fact]
+        public void AlertFromTheScanThreadShowsInTheStatusBarUntilTheWindowCloses()
+        {
+            FrmMain main = new FrmMain();
+            main.Show();
+            ToolStripStatusLabel status = (ToolStripStatusLabel)main.Controls.OfType<StatusStrip>().Single().Items[0];
+
+            System.Threading.ThreadPool.QueueUserWorkItem(_ => EventAlert.OnEventAlert(this, new EventAlertArgs("http://x.test/: failed", "http://x.test/")));
+            Assert.True(Gui.PumpUntil(() => status.Text == "http://x.test/: failed", 10000));
+
+            main.Close();
+            // With the window gone nothing is subscribed, so the alert is dropped.
+            EventAlert.OnEventAlert(this, new EventAlertArgs("later", null));
+            Assert.Equal("http://x.test/: failed", status.Text);
+        }
     }
 }

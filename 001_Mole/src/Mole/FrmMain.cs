@@ -31,6 +31,59 @@ namespace Mole
             }
         }
 
+        private void openSessionToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog ofd = new OpenFileDialog())
+            {
+                ofd.Filter = "XML Files (*.xml)|*.xml|All Files (*.*)|*.*";
+                ofd.Title = "Open Session XML";
+                if (ofd.ShowDialog(this) == DialogResult.OK)
+                {
+                    try
+                    {
+                        FrmSiteScan siteScan = new FrmSiteScan(UrlSession.LoadXml(ofd.OpenFile()));
+                        siteScan._dockPanelMain = this.dockPanelMain;
+                        siteScan.Show(this.dockPanelMain);
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(string.Format("Error opening - {0}", (ex.InnerException ?? ex).Message), "Open", MessageBoxButtons.OK);
+                    }
+                }
+            }
+        }
+
+        private void settingsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (FrmSettings settings = new FrmSettings())
+            {
+                settings.ShowDialog(this);
+            }
+        }
+
+        private void FrmMain_Load(object sender, EventArgs e)
+        {
+            EventAlert.EventAlertHandler += EventAlert_Alert;
+        }
+
+        private void FrmMain_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            EventAlert.EventAlertHandler -= EventAlert_Alert;
+        }
+
+        /// <summary>
+        /// Shows an alert's text in the status bar; alerts come from the scan's worker thread.
+        /// </summary>
+        private void EventAlert_Alert(object sender, EventAlertArgs e)
+        {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new EventHandler<EventAlertArgs>(EventAlert_Alert), sender, e);
+                return;
+            }
+            this.tsslAlert.Text = e.Description;
+        }
+
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.Close();

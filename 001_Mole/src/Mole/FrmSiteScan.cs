@@ -90,6 +90,7 @@ namespace Mole
                     catch (Exception ex)
                     {
                         Console.WriteLine(ex);
+                        EventAlert.OnEventAlert(this, new EventAlertArgs(string.Format("{0}: {1}", url, ex.Message), url));
                     }
                 }
             }

@@ -8,6 +8,7 @@ using Mole.Properties;
 using TalteTec.Execute;
 using TalteTec.Hash;
 using System.Windows.Forms;
+using System.Xml.Serialization;
 
 namespace Mole
 {
@@ -117,7 +118,8 @@ namespace Mole
             set { _filesProcessed = value; }
         }
 
-        // File Extensions
+        // File Extensions, the rules of the scan and not session data
+        [XmlIgnore]
         public FileExtensions FileExt
         {
             get { return _fileExt; }
