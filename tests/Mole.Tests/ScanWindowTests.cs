@@ -1,0 +1,179 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Ionic.Zip;
+using Mole.Properties;
+using WeifenLuo.WinFormsUI.Docking;
+using Xunit;
+
+namespace Mole.Tests
+{
+    /// <summary>
+    /// Each test scans two sites of a local server in a scan window of the main window, then uses
+    /// the window's menus as a user would.
+    /// </summary>
+    public class ScanWindowTests : IDisposable
+    {
+        private readonly TestSite _site = new TestSite();
+        private readonly FrmMain _main = new FrmMain();
+        private readonly string _project = "test-" + Guid.NewGuid().ToString("N");
+        private readonly string _temp = Path.Combine(Path.GetTempPath(), "mole-out-" + Guid.NewGuid().ToString("N"));
+        private readonly UrlSession _session = new UrlSession();
+        private readonly FrmSiteScan _scan;
+        private readonly DockPanel _panel;
+
+        public ScanWindowTests()
+        {
+            Directory.CreateDirectory(_temp);
+            _main.Show();
+            _panel = _main.Controls.OfType<DockPanel>().Single();
+            _session.SetUrlSession(_project, _site.Url + "\n" + _site.Url + "index.html");
+            _scan = new FrmSiteScan(_session) { _dockPanelMain = _panel };
+            _scan.Show(_panel);
+            Gui.Messages.Clear();
+            _scan.StartScan();
+            Assert.True(Gui.PumpUntil(() => Gui.Messages.Contains("Scan Complete")));
+        }
+
+        public void Dispose()
+        {
+            Settings.Default.Reload();
+            _main.Close();
+            _site.Dispose();
+            Directory.Delete(Path.Combine(Application.StartupPath, _project), true);
+            Directory.Delete(_temp, true);
+        }
+
+        private string[] BottomNames()
+        {
+            return Gui.Find<DataGridView>(_scan, "dataGridView2").Rows.Cast<DataGridViewRow>()
+                .Select(r => (string)r.Cells["FileName"].Value).OrderBy(n => n).ToArray();
+        }
+
+        [Fact]
+        public void ClickedSiteShowsItsFilesAndTheViewMenuFiltersAllSitesByTheRules()
+        {
+            DataGridView sites = Gui.Find<DataGridView>(_scan, "dataGridView1");
+            Assert.Equal(2, sites.Rows.Count);
+            sites.CurrentCell = sites.Rows[1].Cells[1];
+            Assert.All(_session.DirectoryListUrl, f => Assert.Equal(2u, f.SiteId));
+            Assert.Equal(new[] { "arch.zip", "fake.exe", "index.html", "pic.png", "tool.exe" }, BottomNames());
+
+            Gui.Click(_scan, "executablesToolStripMenuItem");
+            Assert.Equal(new[] { "tool.exe", "tool.exe" }, BottomNames());
+            Gui.Click(_scan, "picturesToolStripMenuItem");
+            Assert.Equal(new[] { "fake.exe", "fake.exe", "pic.png", "pic.png" }, BottomNames());
+            Gui.Click(_scan, "toolStripMenuItem1");
+            Assert.Equal(new[] { "arch.zip", "arch.zip" }, BottomNames());
+            Gui.Click(_scan, "filesToolStripMenuItem");
+            Assert.Equal(10, BottomNames().Length);
+        }
+
+        [Fact]
+        public void PicturesViewShowsEveryImageOfAllSitesThatLoads()
+        {
+            DirectoryList page = _session.DirectoryListAll.First(f => f.FileName == "index.html");
+            _session.DirectoryListAll.Add(new DirectoryList(1, page.SiteUrl, "broken.jpg", ".jpg", page.FilePath, "JPEG image data", 1, "", false, false, "", ""));
+
+            Gui.Click(_scan, "picturesViewToolStripMenuItem");
+
+            FrmPicturesView view = _panel.Contents.OfType<FrmPicturesView>().Single();
+            ListView pictures = Gui.Find<ListView>(view, "lvPictures");
+            Assert.Equal(new[] { "fake.exe", "fake.exe", "pic.png", "pic.png" }, pictures.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(n => n));
+        }
+
+        /// <summary>A program on PATH that writes the arguments it was started with to a file.</summary>
+        private string Recorder(string name)
+        {
+            string path = Path.Combine(_temp, name);
+            File.WriteAllText(path, "#!/bin/sh\necho \"$@\" > \"$0.args\"\n");
+            Process.Start("chmod", "+x " + path).WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", _temp + ":" + Environment.GetEnvironmentVariable("PATH"));
+            return path;
+        }
+
+        [Fact]
+        public void OpenInBrowserStartsIexploreWithTheSelectedSiteAfterTheWarning()
+        {
+            string iexplore = Recorder("iexplore");
+            DataGridView sites = Gui.Find<DataGridView>(_scan, "dataGridView1");
+            sites.CurrentCell = sites.Rows[1].Cells[1];
+
+            Gui.Click(_scan, "toolStripButton1");
+
+            Assert.Contains("Are you sure you really want to do this? You might get pwnd!", Gui.Messages);
+            Assert.True(Gui.PumpUntil(() => File.Exists(iexplore + ".args"), 10000));
+            Assert.Equal(_site.Url + "index.html", File.ReadAllText(iexplore + ".args").Trim());
+        }
+
+        [Fact]
+        public void OpenOnAFileStartsTheFileOpenProgramWithItsPath()
+        {
+            Settings.Default.FILEOPEN = Recorder("editor");
+            DataGridView files = Gui.Find<DataGridView>(_scan, "dataGridView2");
+            _scan._openRow = files.Rows[0];
+
+            Gui.Answering(files.ContextMenuStrip.Items["openToolStripMenuItem"].PerformClick);
+
+            Assert.True(Gui.PumpUntil(() => File.Exists(Settings.Default.FILEOPEN + ".args"), 10000));
+            Assert.Equal((string)files.Rows[0].Cells["FilePath"].Value, File.ReadAllText(Settings.Default.FILEOPEN + ".args").Trim());
+        }
+
+        [Fact]
+        public void SavesWriteTheTopViewTheBottomViewAndItsUrls()
+        {
+            Gui.FileName = Path.Combine(_temp, "top.csv");
+            Gui.Click(_scan, "topViewCSVToolStripMenuItem");
+            string[] top = File.ReadAllLines(Path.Combine(_temp, "top.csv"));
+            Assert.Equal("SiteID,URL,Directory,ScanTime", top[0]);
+            Assert.Equal(3, top.Length);
+            Assert.StartsWith("2," + _site.Url + "index.html,", top[2]);
+
+            Gui.FileName = Path.Combine(_temp, "bottom.csv");
+            Gui.Click(_scan, "bottomViewCSVToolStripMenuItem");
+            string[] bottom = File.ReadAllLines(Path.Combine(_temp, "bottom.csv"));
+            Assert.Equal(6, bottom.Length);
+            string tool = bottom.Single(l => l.Contains(",tool.exe,"));
+            // Twelve columns: the commas of the file type became semicolons.
+            Assert.Equal(12, tool.Split(',').Length);
+            Assert.Contains(",PE32 executable (console) Intel 80386 Mono/.Net assembly; for MS Windows", tool);
+
+            Gui.FileName = Path.Combine(_temp, "urls.txt");
+            Gui.Click(_scan, "bottomUrlOnlyTXTToolStripMenuItem");
+            Assert.Equal(Enumerable.Repeat(_site.Url, 5), File.ReadAllLines(Path.Combine(_temp, "urls.txt")));
+        }
+
+        [Fact]
+        public void ExecutablesZipHoldsAllOrOnlyTheMalwareWithThePassword()
+        {
+            Settings.Default.ZIP_Password = "secret";
+            string all = Path.Combine(_temp, "all.zip");
+            Gui.FileName = all;
+            Gui.Click(_scan, "executablesALLToolStripMenuItem");
+            Assert.Contains("File Saved - password is \"secret\"", Gui.Messages);
+            using (ZipFile zip = ZipFile.Read(all))
+            {
+                ZipEntry entry = zip.Single();
+                Assert.Equal("tool.exe", entry.FileName);
+                Assert.Throws<BadPasswordException>(() => entry.ExtractWithPassword(Path.Combine(_temp, "x1"), "wrong"));
+                entry.ExtractWithPassword(Path.Combine(_temp, "x2"), "secret");
+            }
+
+            string malware = Path.Combine(_temp, "malware.zip");
+            Gui.FileName = malware;
+            Gui.Click(_scan, "executablesMALWAREToolStripMenuItem");
+            Assert.Equal("No files found", Gui.Messages.Last());
+            Assert.False(File.Exists(malware));
+
+            _session.DirectoryListAll.First(f => f.FileName == "tool.exe").Malware = true;
+            Gui.FileName = malware;
+            Gui.Click(_scan, "executablesMALWAREToolStripMenuItem");
+            using (ZipFile zip = ZipFile.Read(malware))
+            {
+                Assert.Equal("tool.exe", zip.Single().FileName);
+            }
+        }
+    }
+}
