@@ -12,6 +12,7 @@ namespace TalteTec
             string hash = "1bd67eec42ef9d54b9d4db790841280d";
 
             var result = TalteTec.VirusTotalScan.MD5(apikey, hash);
+            Console.WriteLine("{0} {1}% {2}", result.ResultStatus, result.MalwarePercent, result.PermaLink);
 
             // Keeps the console window open until Enter is pressed.
             Console.ReadLine();

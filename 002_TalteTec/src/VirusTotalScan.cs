@@ -5,6 +5,7 @@ using System.Net;
 using System.Linq;
 using System.IO;
 using System.Collections.Generic;
+using System.Configuration;
 
 namespace TalteTec
 {
@@ -320,6 +321,14 @@ namespace TalteTec
 
     public class VirusTotalScan
     {
+        /// <summary>
+        /// The service's base address, the VirusTotalUrl entry of the program's App.config.
+        /// </summary>
+        private static string BaseUrl
+        {
+            get { return ConfigurationManager.AppSettings["VirusTotalUrl"]; }
+        }
+
         #region Submission
 
         // Upload a file
@@ -356,7 +365,7 @@ namespace TalteTec
                 byte[] byteArrayOut = bytearray.ToArray();
 
                 // Connect //
-                HttpWebRequest webrequest = (HttpWebRequest)WebRequest.Create("https://www.virustotal.com/api/scan_file.json");
+                HttpWebRequest webrequest = (HttpWebRequest)WebRequest.Create(BaseUrl + "scan_file.json");
                 webrequest.Method = "POST";
                 // HTTP/1.0 without keep-alive sends the fixed-length body in one request with no
                 // chunking.
@@ -398,7 +407,7 @@ namespace TalteTec
         // Check for an existing file
         public static VirusTotalResults MD5(string apikey, string hash)
         {
-            // POST a request to https://www.virustotal.com/api/get_file_report.json
+            // POST a request to get_file_report.json at the configured address
             // Request the JSON response from VirusTotal
 
             try
@@ -410,7 +419,7 @@ namespace TalteTec
                 byte[] formBuffer = Encoding.UTF8.GetBytes(resourceLine);
 
                 // Create the WebRequest and set its properties
-                WebRequest webrequest = WebRequest.Create("https://www.virustotal.com/api/get_file_report.json");
+                WebRequest webrequest = WebRequest.Create(BaseUrl + "get_file_report.json");
                 webrequest.Method = "POST";
                 webrequest.ContentType = "application/x-www-form-urlencoded";
                 webrequest.ContentLength = formBuffer.Length;

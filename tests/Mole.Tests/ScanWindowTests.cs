@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Ionic.Zip;
+using TalteTec.Hash;
 using Mole.Properties;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
@@ -14,8 +15,10 @@ namespace Mole.Tests
     /// Each test scans two sites of a local server in a scan window of the main window, then uses
     /// the window's menus as a user would.
     /// </summary>
+    [Collection("StandIns")]
     public class ScanWindowTests : IDisposable
     {
+        private readonly StandIns _standIns;
         private readonly TestSite _site = new TestSite();
         private readonly FrmMain _main = new FrmMain();
         private readonly string _project = "test-" + Guid.NewGuid().ToString("N");
@@ -24,8 +27,9 @@ namespace Mole.Tests
         private readonly FrmSiteScan _scan;
         private readonly DockPanel _panel;
 
-        public ScanWindowTests()
+        public ScanWindowTests(StandIns standIns)
         {
+            _standIns = standIns;
             Directory.CreateDirectory(_temp);
             _main.Show();
             _panel = _main.Controls.OfType<DockPanel>().Single();
@@ -174,6 +178,67 @@ namespace Mole.Tests
             {
                 Assert.Equal("tool.exe", zip.Single().FileName);
             }
+        }
+
+        /// <summary>An executable of the first site with a content of its own, the EICAR string in it or not.</summary>
+        private DirectoryList AddExecutable(string name, bool eicar)
+        {
+            string path = Path.Combine(_temp, name);
+            string tail = Guid.NewGuid().ToString() + (eicar ? @"X5O!P%@AP[4\PZX54(P^)7CC)7}$EICAR-STANDARD-ANTIVIRUS-TEST-FILE!$H+H*" : "");
+            File.WriteAllBytes(path, File.ReadAllBytes(Path.Combine(_site.Folder, "tool.exe")).Concat(System.Text.Encoding.ASCII.GetBytes(tail)).ToArray());
+            DirectoryList file = new DirectoryList(1, _site.Url, name, ".exe", path, "PE32 executable (console) Intel 80386",
+                new FileInfo(path).Length, CalculateHash.GetMD5HashFromFile(path), false, false, "", "");
+            _session.DirectoryListAll.Add(file);
+            return file;
+        }
+
+        [Fact]
+        public void VirusTotalUploadsUnknownExecutablesThenFlagsTheEicarFileByItsHash()
+        {
+            DirectoryList eicar = AddExecutable("eicar.exe", true);
+            DirectoryList clean = AddExecutable("clean.exe", false);
+
+            Settings.Default.AV_VirusTotal_API = "";
+            Gui.Click(_scan, "virusTotalToolStripMenuItem");
+            Assert.Equal("VirusTotal API Key not found, please enter it under Settings", Gui.Messages.Last());
+            Assert.Equal("", eicar.MalwareDetectedBy);
+
+            Settings.Default.AV_VirusTotal_API = "testkey";
+            Gui.Click(_scan, "virusTotalToolStripMenuItem");
+            Assert.Equal("VirusTotal Complete", Gui.Messages.Last());
+            Assert.StartsWith("(Uploaded) - http://www.virustotal.com/file-scan/report.html?id=" + eicar.FileHashMD5 + "-", eicar.MalwareName);
+            Assert.False(eicar.Malware);
+
+            Gui.Click(_scan, "aLLToolStripMenuItem");
+            string permalink = "http://127.0.0.1:" + StandIns.VirusTotalPort + "/file/";
+            Assert.True(eicar.Malware);
+            Assert.Equal("VirusTotalVirusTotal", eicar.MalwareDetectedBy);
+            Assert.EndsWith("(MD5 Match) - 50% \t" + permalink + eicar.FileHashMD5, eicar.MalwareName);
+            Assert.False(clean.Malware);
+            Assert.EndsWith("(MD5 Match) - 0% \t" + permalink + clean.FileHashMD5, clean.MalwareName);
+        }
+
+        [Fact]
+        public void AntiGenMailsEachExecutableAsAnAttachmentThroughTheRelay()
+        {
+            Settings.Default.SMTP_RELAY_SERVER = "127.0.0.1";
+            Settings.Default.AV_VirusTotal_TO = "scanner@antigen.test";
+            Settings.Default.AV_Antigen_FROM = "mole@mole.test";
+            string inbox = Path.Combine(_standIns.Maildir, "new");
+
+            Gui.Click(_scan, "antiGenToolStripMenuItem");
+
+            Assert.Equal("AntiGen Complete", Gui.Messages.Last());
+            string[] mails = Directory.GetFiles(inbox).Select(File.ReadAllText).ToArray();
+            Assert.Equal(2, mails.Length);
+            string attachment = Convert.ToBase64String(File.ReadAllBytes(Path.Combine(_site.Folder, "tool.exe")));
+            Assert.All(mails, mail =>
+            {
+                Assert.Contains("To: scanner@antigen.test", mail);
+                Assert.Contains("Subject: SCAN", mail);
+                Assert.Contains("filename=tool.exe", mail);
+                Assert.Contains(attachment, mail.Replace("\r", "").Replace("\n", ""));
+            });
         }
     }
 }
