@@ -46,6 +46,8 @@ namespace Mole.Tests
         {
             _virusTotal.Kill();
             _smtp.Kill();
+            _smtp.WaitForExit();
+            Directory.Delete(Maildir, true);
         }
     }
 
