@@ -23,12 +23,20 @@ namespace Mole
                 {
                     UrlSession session = new UrlSession();
                     session.SetUrlSession(scanner.ProjectName, scanner.Urls);
-                    FrmSiteScan siteScan = new FrmSiteScan(session);
-                    siteScan._dockPanelMain = this.dockPanelMain;
-                    siteScan.Show(this.dockPanelMain);
-                    siteScan.StartScan();
+                    ShowSiteScan(session).StartScan();
                 }
             }
+        }
+
+        /// <summary>
+        /// Shows a scan window for the session in the DockPanel.
+        /// </summary>
+        private FrmSiteScan ShowSiteScan(UrlSession session)
+        {
+            FrmSiteScan siteScan = new FrmSiteScan(session);
+            siteScan._dockPanelMain = this.dockPanelMain;
+            siteScan.Show(this.dockPanelMain);
+            return siteScan;
         }
 
         private void openSessionToolStripMenuItem_Click(object sender, EventArgs e)
@@ -41,9 +49,7 @@ namespace Mole
                 {
                     try
                     {
-                        FrmSiteScan siteScan = new FrmSiteScan(UrlSession.LoadXml(ofd.OpenFile()));
-                        siteScan._dockPanelMain = this.dockPanelMain;
-                        siteScan.Show(this.dockPanelMain);
+                        ShowSiteScan(UrlSession.LoadXml(ofd.OpenFile()));
                     }
                     catch (Exception ex)
                     {
