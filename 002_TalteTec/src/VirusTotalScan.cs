@@ -379,9 +379,10 @@ namespace TalteTec
                 System.Net.ServicePointManager.Expect100Continue = false;
 
                 // Stream //
-                Stream stream = webrequest.GetRequestStream();
-                stream.Write(byteArrayOut, 0, byteArrayOut.Length);
-                stream.Close();
+                using (Stream stream = webrequest.GetRequestStream())
+                {
+                    stream.Write(byteArrayOut, 0, byteArrayOut.Length);
+                }
 
                 // Fetch Response //
                 WebResponse response = webrequest.GetResponse();
@@ -430,11 +431,11 @@ namespace TalteTec
                 System.Net.ServicePointManager.Expect100Continue = false;
 
                 // Open the HTTP Stream
-                Stream stream = webrequest.GetRequestStream();
-
-                // Send our body
-                stream.Write(formBuffer, 0, formBuffer.Length);
-                stream.Close();
+                using (Stream stream = webrequest.GetRequestStream())
+                {
+                    // Send our body
+                    stream.Write(formBuffer, 0, formBuffer.Length);
+                }
 
                 // Send the request to virustotal
                 WebResponse response = webrequest.GetResponse();

@@ -99,6 +99,14 @@ namespace Mole.Tests
         }
 
         [Fact]
+        public void OpenFolderWithNoSiteSelectedStartsNothing()
+        {
+            Gui.Find<DataGridView>(_scan, "dataGridView1").ClearSelection();
+
+            Assert.Null(Record.Exception(() => Gui.Click(_scan, "toolStripButton2")));
+        }
+
+        [Fact]
         public void OpenInBrowserStartsIexploreWithTheSelectedSiteAfterTheWarning()
         {
             string iexplore = Recorder("iexplore");
@@ -161,6 +169,7 @@ namespace Mole.Tests
             {
                 ZipEntry entry = zip.Single();
                 Assert.Equal("tool.exe", entry.FileName);
+                Assert.Equal(EncryptionAlgorithm.WinZipAes256, entry.Encryption);
                 Assert.Throws<BadPasswordException>(() => entry.ExtractWithPassword(Path.Combine(_temp, "x1"), "wrong"));
                 entry.ExtractWithPassword(Path.Combine(_temp, "x2"), "secret");
             }
@@ -239,6 +248,13 @@ namespace Mole.Tests
                 Assert.Contains("filename=tool.exe", mail);
                 Assert.Contains(attachment, mail.Replace("\r", "").Replace("\n", ""));
             });
+
+            // With a login, mail goes only over an encrypted connection, which this relay does not offer.
+            Settings.Default.SMTP_USER = "mole";
+            Settings.Default.SMTP_PASS = "secret";
+            Gui.Click(_scan, "antiGenToolStripMenuItem");
+            Assert.Contains("Server does not support secure connections.", Gui.Messages);
+            Assert.Equal(2, Directory.GetFiles(inbox).Length);
         }
     }
 }

@@ -38,9 +38,9 @@ namespace Mole
             }
             catch (Exception ex)
             {
-                // A failure to start returns the exception message in place of detector output, so
-                // callers cannot tell the two apart by type.
-                strResult = ex.Message;
+                // A failure to start returns no output, as a detector that reports nothing does, so
+                // callers never classify a file by the exception message.
+                strResult = String.Empty;
             }
             return strResult;
         }

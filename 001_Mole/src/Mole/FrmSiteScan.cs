@@ -39,8 +39,8 @@ namespace Mole
             this.dataGridView2.AutoGenerateColumns = true;
             this.dataGridView2.DataSource = _session.DirectoryListUrl;
             this.pbStatus.Minimum = 0;
-            // One step is taken per URL that reports, so URLs that throw in DoWork leave the bar
-            // short of this maximum by that count.
+            // One step is taken per URL that reports; the bar is filled when the scan completes,
+            // also when some URLs threw in DoWork.
             this.pbStatus.Maximum = _session.UrlTargets.Count();
             this.pbStatus.Step = 1;
             this.Enabled = true;
@@ -102,13 +102,14 @@ namespace Mole
             {
                 // Loads the bottom view for the first row of the top grid. With no rows, or a
                 // SiteID cell not holding a boxed uint, the empty catch swallows the error and
-                // only the message box follows.
+                // only the full bar and the message box follow.
                 uint siteid = (uint)(this.dataGridView1.Rows[0].Cells["SiteID"].Value);
                 LoadGridViewFiles(siteid);
             }
             catch
             { 
             }
+            pbStatus.Value = pbStatus.Maximum;
             MessageBox.Show("Scan Complete");
         }
 
@@ -291,7 +292,12 @@ namespace Mole
 
         private void toolStripButton2_Click(object sender, EventArgs e)
         {
-            Process.Start(GetGridViewCell("Directory"));
+            // With no whole row selected there is no folder to open.
+            string directory = GetGridViewCell("Directory");
+            if (!string.IsNullOrEmpty(directory))
+            {
+                Process.Start(directory);
+            }
         }
 
         private void picturesViewToolStripMenuItem_Click(object sender, EventArgs e)
@@ -380,8 +386,8 @@ namespace Mole
         private void antiGenToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // The recipient comes from the VirusTotal "TO" setting and the sender from the Antigen
-            // setting. Each executable from all sites goes in its own message, and send failures
-            // are skipped without notice.
+            // setting. Each executable from all sites goes in its own message; a failed send shows
+            // its message and the loop moves on to the next file.
             string[] email = { Properties.Settings.Default.AV_VirusTotal_TO };
             string fileFrom = Properties.Settings.Default.AV_Antigen_FROM;
 
@@ -399,7 +405,10 @@ namespace Mole
                     FileInfo fi = new FileInfo(attachname);
                     Send.CreateMessageWithAttachment(mailServer, userName, passWord, email, fileFrom, "SCAN", attachname, new string[] { attachname });
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
             }
             MessageBox.Show("AntiGen Complete");
         }
@@ -443,7 +452,7 @@ namespace Mole
                 // Keeps the right-clicked row for the Open menu item, which does nothing while
                 // this is null.
                 _openRow = dataGridView2.Rows[e.RowIndex];
-                dataGridView2.ContextMenuStrip.Show(this.dataGridView2, new Point(e.RowIndex, e.ColumnIndex));
+                dataGridView2.ContextMenuStrip.Show(Cursor.Position);
             }
         }
 

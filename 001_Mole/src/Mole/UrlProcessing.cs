@@ -184,8 +184,8 @@ namespace Mole
                             // Go and get all the files located in the output directory
                             try
                             {
-                                // A file that cannot be read is skipped by the empty catch and is
-                                // missing from FilesProcessed without any notice.
+                                // A file that cannot be read is missing from FilesProcessed, and
+                                // the catch raises an alert that names it.
                                 FileInfo myFile = new FileInfo(sFileName);
 
 
@@ -223,7 +223,7 @@ namespace Mole
                             }
                             catch (Exception ex)
                             {
-                                // Error
+                                EventAlert.OnEventAlert(this, new EventAlertArgs(string.Format("{0}: {1}", sFileName, ex.Message), Url));
                             }
                         }
                     }

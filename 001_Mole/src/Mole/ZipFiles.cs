@@ -51,10 +51,12 @@ namespace Mole
                 {
                     using (ZipFile zip = new ZipFile())
                     {
-                        // An empty or null password leaves the archive unencrypted.
+                        // An empty or null password leaves the archive unencrypted; a password
+                        // encrypts each entry with AES-256.
                         if (!String.IsNullOrEmpty(password))
                         {
                             zip.Password = password;
+                            zip.Encryption = EncryptionAlgorithm.WinZipAes256;
                         }
 
                         if (files != null)

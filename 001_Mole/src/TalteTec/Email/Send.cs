@@ -67,6 +67,10 @@ namespace TalteTec.Email
 
                         // use the NetworkCredential object as your mail client credentials
                         client.Credentials = basicCredential;
+
+                        // A login goes only over an encrypted (STARTTLS) connection, so neither
+                        // it nor the message travels in cleartext.
+                        client.EnableSsl = !String.IsNullOrEmpty(Username);
                         
                         // send the email
                         try
