@@ -263,22 +263,22 @@ namespace TalteTec
         private int ParseMalwareCount(Dictionary<string, string> DictionaryAV)
         {
             int total;
-            int EmptyKeys;
+            int detections;
             try
             {
-                EmptyKeys = 0;
+                detections = 0;
 
                 foreach (KeyValuePair<string, string> item in DictionaryAV)
                 {
-                    // Counts engines whose verdict text is non-empty, despite the variable name;
-                    // an empty verdict means no detection.
+                    // Counts engines whose verdict text is non-empty; an empty verdict means no
+                    // detection.
                     if (!string.IsNullOrEmpty(item.Value))
                     {
-                        EmptyKeys++;
+                        detections++;
                     }
                 }
 
-                total = EmptyKeys;
+                total = detections;
             }
             catch
             {
@@ -393,8 +393,8 @@ namespace TalteTec
                 {
                     using (Stream resStream = response.GetResponseStream())
                     {
-                        string responeString = new StreamReader(resStream).ReadToEnd();
-                        return new VirusTotalResults(responeString);
+                        string responseString = new StreamReader(resStream).ReadToEnd();
+                        return new VirusTotalResults(responseString);
                     }
                 }
             }

@@ -241,10 +241,9 @@ namespace Mole
         }
 
         /// <summary>
-        /// Filters the list passed in, not the session-wide list, and returns entries instead of
-        /// paths.
+        /// Filters the list passed in, not the session-wide list.
         /// </summary>
-        private List<DirectoryList> GetFilePaths(string filetype, BindingList<DirectoryList> list)
+        private List<DirectoryList> GetDirectoryList(string filetype, BindingList<DirectoryList> list)
         {
             List<DirectoryList> dl_list = new List<DirectoryList>();
             foreach (DirectoryList dl in list)
@@ -306,7 +305,7 @@ namespace Mole
 
             // The viewer receives every image from all sites, whatever the bottom view currently
             // shows.
-            viewform._dirlist = GetFilePaths("IMAGE", _session.DirectoryListAll);
+            viewform._dirlist = GetDirectoryList("IMAGE", _session.DirectoryListAll);
             viewform._dockPanelMain = _dockPanelMain;
             viewform.Show(_dockPanelMain);
             viewform.LoadPictureList(0);
@@ -417,16 +416,16 @@ namespace Mole
         {
             if (_openRow != null)
             {
-                string filetype = "";
+                string editor = "";
                 //open file with this editing tool
                 try
                 {
                     // If the setting cannot be read, write.exe opens the file instead.
-                    filetype = Mole.Properties.Settings.Default.FILEOPEN;
+                    editor = Mole.Properties.Settings.Default.FILEOPEN;
                 }
                 catch
                 {
-                    filetype = "write.exe";
+                    editor = "write.exe";
                 }
 
                 try
@@ -434,7 +433,7 @@ namespace Mole
                     // Quoted so a path containing spaces reaches the editor as one argument.
                     string myfile = "\"" + _openRow.Cells["FilePath"].Value.ToString() + "\"";
                     Execute exe = new Execute();
-                    exe.Run(filetype, myfile, WindowStyle.Normal);
+                    exe.Run(editor, myfile, WindowStyle.Normal);
                 }
                 catch (Exception ex)
                 {

@@ -198,10 +198,10 @@ namespace Mole
                                     string hash = CalculateHash.GetMD5HashFromFile(myFile.FullName);
 
                                     // FileID match to File Extension Test
-                                    string fileHex = FileID.ScanFile(sFileName);
+                                    string fileType = FileID.ScanFile(sFileName);
 
                                     // Check if the extensions match what the file says it is
-                                    bool mismatch = this.FileExt.ExtensionMisMatch(myFile.Extension, fileHex);
+                                    bool mismatch = this.FileExt.ExtensionMisMatch(myFile.Extension, fileType);
 
                                     // Create the DirectoryListing
                                     DirectoryList dir = new DirectoryList(
@@ -210,7 +210,7 @@ namespace Mole
                                             myFile.Name,
                                             myFile.Extension,
                                             myFile.FullName, 
-                                            fileHex,
+                                            fileType,
                                             myFile.Length,
                                             hash,
                                             mismatch,
@@ -325,37 +325,37 @@ namespace Mole
             {
                 // wget must sit in the Dependencies folder under the application directory, or a
                 // FileNotFoundException is thrown.
-                string WGETDir = this.ApplicationDirectory + "\\Dependencies\\wget.exe";
+                string wgetPath = this.ApplicationDirectory + "\\Dependencies\\wget.exe";
 
                 // Set some default WGET Flags
-                string wget;
+                string wgetFlags;
 
                 try
                 {
                     // The saved setting supplies the wget options; the literal below is used only
                     // when reading it throws.
-                    wget = Settings.Default.WGET;
+                    wgetFlags = Settings.Default.WGET;
 
                 }
                 catch (Exception ex)
                 {
                     // User Setting not saved...
-                    wget = "-t 1 -T 10 -nc --no-check-certificate --recursive --level=1 -p";
+                    wgetFlags = "-t 1 -T 10 -nc --no-check-certificate --recursive --level=1 -p";
                 }
 
                 // Let make sure it exists, and not overwrite Global Settings
-                if (File.Exists(WGETDir))
+                if (File.Exists(wgetPath))
                 {
                     try
                     {
 
-                        using (global::TalteTec.Execute.Execute ex = new TalteTec.Execute.Execute())
+                        using (Execute execute = new Execute())
                         {
                             // Set the WGET Arguements, the Url is passed as a single quoted operand
-                            string args = string.Format("{0} -- {1}", wget, QuoteArgument(this.Url));
+                            string args = string.Format("{0} -- {1}", wgetFlags, QuoteArgument(this.Url));
 
                             // Execute the Call, and do not display the GUI
-                            ex.RunWithTimer(WGETDir, args, OutputFilePath, WindowStyle.Hidden, RuntimeMS);
+                            execute.RunWithTimer(wgetPath, args, OutputFilePath, WindowStyle.Hidden, RuntimeMS);
 
                         }
 
@@ -369,7 +369,7 @@ namespace Mole
                 else
                 {
                     // the file was not found...
-                    throw new FileNotFoundException("WGET.EXE not found @ " + WGETDir);
+                    throw new FileNotFoundException("WGET.EXE not found @ " + wgetPath);
                 }
 
             }
