@@ -389,7 +389,7 @@ namespace TalteTec
 
                 // GetResponse is called a second time on the same request; the body is read from
                 // the first response object.
-                using (HttpWebResponse reader = (HttpWebResponse)webrequest.GetResponse())
+                using (WebResponse reader = webrequest.GetResponse())
                 {
                     using (Stream resStream = response.GetResponseStream())
                     {
@@ -442,7 +442,7 @@ namespace TalteTec
 
                 // Fetch the response
                 // using statement does a close() for us when it is finished with the Stream
-                using (HttpWebResponse reader = (HttpWebResponse)webrequest.GetResponse())
+                using (WebResponse reader = webrequest.GetResponse())
                 {
                     using (Stream resStream = response.GetResponseStream())
                     {

@@ -82,8 +82,6 @@ namespace Mole
         {
             try
             {
-                Boolean bResult = false;
-
                 Boolean bExact;
                 Boolean bCompFileQuery = false;
                 Boolean bCompFileTypes = false;
@@ -102,11 +100,11 @@ namespace Mole
                 {
                     if (bCompFileTypes)
                     {
-                        return bResult = true;
+                        return true;
                     }
                 }
 
-                return bResult;
+                return false;
             }
             catch
             {
@@ -120,13 +118,12 @@ namespace Mole
         /// </summary>
         private Boolean FindExactMatch(string extension, string filetype)
         {
-            Boolean bFound;
             foreach (FileConfig fileConfig in FileCfg)
             {
                 if(String.Equals(fileConfig.Extension,extension, StringComparison.OrdinalIgnoreCase))
                     if (filetype.Contains(fileConfig.Query))
                     {
-                        return bFound = true;
+                        return true;
                     }
             }
             return false;

@@ -334,11 +334,9 @@ namespace Mole
             {
                 try
                 {
-                    VirusTotalResults vt = new VirusTotalResults();
-
                     // The hash lookup comes first; the file is uploaded only when the lookup does
                     // not succeed.
-                    vt = TalteTec.VirusTotalScan.MD5(vtApi, dl.FileHashMD5);
+                    VirusTotalResults vt = TalteTec.VirusTotalScan.MD5(vtApi, dl.FileHashMD5);
                     if (vt.ResultStatus == VirusTotalResults.Status.Success)
                     {
                             dl.Malware = vt.MalwareFound;
@@ -401,7 +399,6 @@ namespace Mole
             {
                 try
                 {
-                    FileInfo fi = new FileInfo(attachname);
                     Send.CreateMessageWithAttachment(mailServer, userName, passWord, email, fileFrom, "SCAN", attachname, new string[] { attachname });
                 }
                 catch (Exception ex)
@@ -610,7 +607,7 @@ namespace Mole
                             else
                             {
                                 response = ZipFiles.Create(zipList.ToArray(), fdl.FileName, null);
-                                MessageBox.Show(string.Format("File Saved"));
+                                MessageBox.Show("File Saved");
                             }
                             // Any text returned by Create is shown after the saved message.
                             if (!string.IsNullOrEmpty(response))
@@ -673,7 +670,7 @@ namespace Mole
                             else
                             {
                                 response = ZipFiles.Create(zipList.ToArray(), fdl.FileName, null);
-                                MessageBox.Show(string.Format("File Saved"));
+                                MessageBox.Show("File Saved");
                             }
                             if (!string.IsNullOrEmpty(response))
                             {

@@ -143,9 +143,7 @@ namespace Mole
         {
             try
             {
-                // This instance is replaced by the deserialized one and only matters if no
-                // assignment happens.
-                UrlSession session = new UrlSession();
+                UrlSession session;
                 XmlSerializer x = new XmlSerializer(typeof(UrlSession));
                 using (file)
                     session = (UrlSession)x.Deserialize(file);
